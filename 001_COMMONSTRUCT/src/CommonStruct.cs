@@ -414,6 +414,16 @@ namespace COMMON_STRUCT
     };
 
     /// <summary>
+    /// 参数数据，按参数集类型(EnumParaType)解读
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct STR_Para
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public Int32[] iPara;         /*  参数值  */
+    };
+
+    /// <summary>
     /// Cdecl means the caller cleans the stack, so a mismatched convention corrupts the stack on
     /// return.
     /// </summary>
