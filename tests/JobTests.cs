@@ -262,25 +262,22 @@ public unsafe class JobTests : IDisposable
     }
 
     /// <summary>Writes the settings as the device reads them; returns the native block as ints.</summary>
-    static int[] Write<T>(T settings) where T : struct
+    int[] Write<T>(T settings) where T : struct
     {
-        IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf<T>());
+        IntPtr p = Native(Marshal.SizeOf<T>());
         Marshal.StructureToPtr(settings, p, false);
         int[] ints = new int[Marshal.SizeOf<T>() / 4];
         Marshal.Copy(p, ints, 0, ints.Length);
-        Marshal.FreeHGlobal(p);
         return ints;
     }
 
     /// <summary>The settings are written as <paramref name="device"/>, and read back from it.</summary>
-    static void AssertSettings<T>(T settings, params int[] device) where T : struct
+    void AssertSettings<T>(T settings, params int[] device) where T : struct
     {
         Assert.Equal(device, Write(settings));
-        IntPtr p = Marshal.AllocHGlobal(device.Length * 4);
+        IntPtr p = Native(device.Length * 4);
         Marshal.Copy(device, 0, p, device.Length);
-        T read = Marshal.PtrToStructure<T>(p);
-        Marshal.FreeHGlobal(p);
-        Assert.Equal(device, Write(read));
+        Assert.Equal(device, Write(Marshal.PtrToStructure<T>(p)));
     }
 
     [Fact]
