@@ -232,16 +232,17 @@ public unsafe class JobTests : IDisposable
         PARACHANGE_NOTIFY_V4 para = (logon, chan, type, ref p, user) => calls.Add($"para {logon} {chan} {type} {p.iPara[0]} {p.iPara[63]} {user}");
         COMRECV_NOTIFY_V4 com = (logon, data, len, comNo, user) => calls.Add($"com {logon} {data} {len} {comNo} {user}");
         ALARM_NOTIFY_V4 alarm = (logon, chan, state, type, user) => calls.Add($"alarm {logon} {chan} {state} {type} {user}");
-        RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {data} {len} {flag} {user}");
+        RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {Convert.ToHexString(CopyOut(data, len))} {flag} {user}");
         PROXY_NOTIFY proxy = (logon, cmd, data, len, user) => calls.Add($"proxy {logon} {cmd} {data} {len} {user}");
-        RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {data} {len}");
-        FULLFRAME_NOTIFY_V4 full = (id, type, data, len, user, userData) => calls.Add($"full {id} {type} {data} {len} {user} {userData}");
+        RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {Convert.ToHexString(CopyOut(data, len))}");
+        FULLFRAME_NOTIFY_V4 full = (id, type, data, len, user, userData) => calls.Add($"full {id} {type} {Convert.ToHexString(CopyOut(data, len))} {user} {userData}");
         MAIN_NOTIFY_V4 main = (logon, w, l, user) => calls.Add($"main {logon} {w} {l} {user}");
 
         IntPtr block = Native(64 * 4);
         Marshal.WriteInt32(block, 0, 11);
         Marshal.WriteInt32(block, 63 * 4, 22);
-        fixed (byte* text = "abc\0"u8)
+        // binary data: the bytes over the length arrive, zero bytes included
+        fixed (byte* text = "a\0c"u8)
         {
             ((delegate* unmanaged[Cdecl]<int, int, int, IntPtr, int, void>)Marshal.GetFunctionPointerForDelegate(para))(1, 2, 3, block, 4);
             ((delegate* unmanaged[Cdecl]<int, IntPtr, int, int, int, void>)Marshal.GetFunctionPointerForDelegate(com))(1, 5, 6, 7, 8);
@@ -256,8 +257,8 @@ public unsafe class JobTests : IDisposable
 
         Assert.Equal(new[]
         {
-            "para 1 2 3 11 22 4", "com 1 5 6 7 8", "alarm 1 2 2 9 8", "recvex 1 abc 3 2 7",
-            "proxy 1 4 5 6 8", "recv 3000000000 abc 3", "full 1 2 abc 3 4 5", "main 1 2 3 4",
+            "para 1 2 3 11 22 4", "com 1 5 6 7 8", "alarm 1 2 2 9 8", "recvex 1 610063 2 7",
+            "proxy 1 4 5 6 8", "recv 3000000000 610063", "full 1 2 610063 4 5", "main 1 2 3 4",
         }, calls);
     }
 
@@ -330,15 +331,15 @@ public unsafe class JobTests : IDisposable
         AssertVcaPictures(s.iPicCount, s.tPicData);
 
         var calls = new List<string>();
-        Part003::COMMON_STRUCT.RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {data} {len}");
-        Part003::COMMON_STRUCT.RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {data} {len} {flag} {user}");
-        fixed (byte* text = "xyz\0"u8)
+        Part003::COMMON_STRUCT.RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {Convert.ToHexString(CopyOut(data, len))}");
+        Part003::COMMON_STRUCT.RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {Convert.ToHexString(CopyOut(data, len))} {flag} {user}");
+        fixed (byte* text = "x\0z"u8)
         {
             ((delegate* unmanaged<uint, byte*, int, void>)Marshal.GetFunctionPointerForDelegate(recv))(3000000000, text, 3);
             ((delegate* unmanaged<int, byte*, int, int, IntPtr, void>)Marshal.GetFunctionPointerForDelegate(recvEx))(5, text, 3, 1, 77);
         }
         GC.KeepAlive(recv);
         GC.KeepAlive(recvEx);
-        Assert.Equal(new[] { "recv 3000000000 xyz 3", "recvex 5 xyz 3 1 77" }, calls);
+        Assert.Equal(new[] { "recv 3000000000 78007A", "recvex 5 78007A 1 77" }, calls);
     }
 }

@@ -460,7 +460,7 @@ namespace COMMON_STRUCT
     /// </summary>
     internal delegate void RECVDATA_NOTIFY_EX(
         Int32 _ulID,                  ///< 登录ID或预览ID或PU代理ID或CDR代理ID或录像ID
-        string _ucData,               ///< 数据缓冲区指针
+        IntPtr _ucData,               ///< 数据缓冲区指针
         Int32 _iLen,                  ///< 缓冲区数据长度
         Int32 _iFlag,                 ///< 标识，1-登录回调，2-预览回调，3-回放和下载回调
         IntPtr _lpUserData);            ///< 用户数据
@@ -480,7 +480,7 @@ namespace COMMON_STRUCT
     /// </summary>
     internal delegate void RECVDATA_NOTIFY(
         UInt32 _ulID,               ///< 登录ID或预览ID或PU代理ID或CDR代理ID
-        string _strData,            ///< 数据缓冲区指针
+        IntPtr _strData,            ///< 数据缓冲区指针
         Int32 _iLen                  ///< 缓冲区数据长度
         );
 
@@ -490,7 +490,7 @@ namespace COMMON_STRUCT
     internal delegate void FULLFRAME_NOTIFY_V4(
         UInt32 _ulID,               ///< 预览或录像回放ID
         uint _ulStreamType,            ///< 码流类型
-        string _cData,              ///< 数据缓冲区指针
+        IntPtr _cData,              ///< 数据缓冲区指针
         Int32 _iLen,                ///< 缓冲区数据长度
         IntPtr _iUser,              ///登录id
         IntPtr _iUserData            ///< 用户数据

@@ -11,12 +11,12 @@ namespace COMMON_STRUCT
         public int bottom;
     }
 
-    internal delegate void RECVDATA_NOTIFY(UInt32 _ulID, string _strData, Int32 _iLen);
+    internal delegate void RECVDATA_NOTIFY(UInt32 _ulID, IntPtr _strData, Int32 _iLen);
 
     /// <summary>
     /// Extended callback; carries a flag and the caller's user-data pointer back unchanged.
     /// </summary>
-    internal delegate void RECVDATA_NOTIFY_EX(int _ulID, string _ucData, Int32 _iLen, Int32 _iFlag, IntPtr _lpUserData);
+    internal delegate void RECVDATA_NOTIFY_EX(int _ulID, IntPtr _ucData, Int32 _iLen, Int32 _iFlag, IntPtr _lpUserData);
 
     /* ////////////////////////////////// 图片结构体 /////////////////////////////////////*/
 
