@@ -385,8 +385,7 @@ namespace COMMON_STRUCT
     /// <summary>
     /// VCA抓拍图片结构体
     /// </summary>
-    [StructLayout(LayoutKind.Sequential)
-    ]
+    [StructLayout(LayoutKind.Sequential)]
     public struct VcaPicStream
     {
         public int iStructLen;        /*  长度  */

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using COMMON_STRUCT;
 
 namespace COMMON_STRUCT
 {
