@@ -11,10 +11,10 @@ using Vca002 = Part002::COMMON_STRUCT.VcaPicStream;
 using Vca003 = Part003::COMMON_STRUCT.VcaPicStream;
 
 /// <summary>
-/// One test a job of shared/jobs.md. Native blocks are laid out by hand at the device's C offsets
-/// (64-bit), and callbacks are called through their native function pointers, as the SDK does.
+/// Native blocks are laid out by hand at the device's C offsets (64-bit), and callbacks are called
+/// through their native function pointers, as the SDK does.
 /// </summary>
-public unsafe class JobTests : IDisposable
+public unsafe class CommonStructTests : IDisposable
 {
     readonly List<IntPtr> native = new();
 
@@ -101,7 +101,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job1_VcaPicStreamIsReadWithItsPictures()
+    public void VcaPicStreamIsReadWithItsPictures()
     {
         var s = Marshal.PtrToStructure<VcaPicStream>(VcaBlock());
         AssertVcaHead(new[] { s.iStructLen, s.iWidth, s.iHeight, s.iChannelID, s.iEventType, s.iRuleID, s.iTargetID, s.iTargetType, s.iTargetSpeed, s.iTargetDirection,
@@ -116,7 +116,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job2_ItsPicStreamIsReadWithItsPictures()
+    public void ItsPicStreamIsReadWithItsPictures()
     {
         IntPtr p = Native(312);
         Marshal.WriteInt32(p, 0, 312);
@@ -153,7 +153,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job3_FacePicStreamIsReadWithFacesAttributesAndTime()
+    public void FacePicStreamIsReadWithFacesAttributesAndTime()
     {
         IntPtr attrs = Native(16);
         for (int i = 0; i < 4; i++)
@@ -198,7 +198,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job4_AttributeValuesTurnIntoTheirNames()
+    public void AttributeValuesTurnIntoTheirNames()
     {
         AssertNames<EnumAttrSex, EnumAttrSexName>("Female", "Male");
         AssertNames<EnumAttrExpression, EnumAttrExpressionName>("Angry", "Calm", "Confused", "Disgust", "Happy", "Sad", "Scared", "Surprised", "Squint", "Scream");
@@ -212,7 +212,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job5_PictureCallbacksGetTheirArgumentsAndReturn()
+    public void PictureCallbacksGetTheirArgumentsAndReturn()
     {
         var calls = new List<(uint, int, IntPtr, int, IntPtr)>();
         NET_PICSTREAM_NOTIFY std = (id, cmd, buf, len, user) => { calls.Add((id, cmd, buf, len, user)); return 1; };
@@ -226,7 +226,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job6_DeviceCallbacksGetTheirArguments()
+    public void DeviceCallbacksGetTheirArguments()
     {
         var calls = new List<string>();
         PARACHANGE_NOTIFY_V4 para = (logon, chan, type, ref p, user) => calls.Add($"para {logon} {chan} {type} {p.iPara[0]} {p.iPara[63]} {user}");
@@ -282,7 +282,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job7_TemperatureSettingsAreWrittenAndReadInFieldOrder()
+    public void TemperatureSettingsAreWrittenAndReadInFieldOrder()
     {
         AssertSettings(new BlackbodyCorrection
         {
@@ -307,7 +307,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job8_Part002VcaPicStreamIsReadWithItsPictures()
+    public void Part002VcaPicStreamIsReadWithItsPictures()
     {
         IntPtr p = VcaHead(112, 2);
         Marshal.WriteInt32(p, 80, 3);
@@ -323,7 +323,7 @@ public unsafe class JobTests : IDisposable
     }
 
     [Fact]
-    public void Job9_Part003VcaPicStreamAndDataCallbacks()
+    public void Part003VcaPicStreamAndDataCallbacks()
     {
         var s = Marshal.PtrToStructure<Vca003>(VcaBlock());
         AssertVcaHead(new[] { s.iStructLen, s.iWidth, s.iHeight, s.iChannelID, s.iEventType, s.iRuleID, s.iTargetID, s.iTargetType, s.iTargetSpeed, s.iTargetDirection,
