@@ -42,6 +42,9 @@ public unsafe class CommonStructTests : IDisposable
         return bytes;
     }
 
+    /// <summary>The native bytes as hex, so that zero bytes show.</summary>
+    static string Hex(IntPtr p, int len) => Convert.ToHexString(CopyOut(p, len));
+
     static void WriteText(IntPtr block, int offset, string text)
     {
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
@@ -232,10 +235,10 @@ public unsafe class CommonStructTests : IDisposable
         PARACHANGE_NOTIFY_V4 para = (logon, chan, type, ref p, user) => calls.Add($"para {logon} {chan} {type} {p.iPara[0]} {p.iPara[63]} {user}");
         COMRECV_NOTIFY_V4 com = (logon, data, len, comNo, user) => calls.Add($"com {logon} {data} {len} {comNo} {user}");
         ALARM_NOTIFY_V4 alarm = (logon, chan, state, type, user) => calls.Add($"alarm {logon} {chan} {state} {type} {user}");
-        RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {Convert.ToHexString(CopyOut(data, len))} {flag} {user}");
+        RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {Hex(data, len)} {flag} {user}");
         PROXY_NOTIFY proxy = (logon, cmd, data, len, user) => calls.Add($"proxy {logon} {cmd} {data} {len} {user}");
-        RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {Convert.ToHexString(CopyOut(data, len))}");
-        FULLFRAME_NOTIFY_V4 full = (id, type, data, len, user, userData) => calls.Add($"full {id} {type} {Convert.ToHexString(CopyOut(data, len))} {user} {userData}");
+        RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {Hex(data, len)}");
+        FULLFRAME_NOTIFY_V4 full = (id, type, data, len, user, userData) => calls.Add($"full {id} {type} {Hex(data, len)} {user} {userData}");
         MAIN_NOTIFY_V4 main = (logon, w, l, user) => calls.Add($"main {logon} {w} {l} {user}");
 
         IntPtr block = Native(64 * 4);
@@ -331,8 +334,8 @@ public unsafe class CommonStructTests : IDisposable
         AssertVcaPictures(s.iPicCount, s.tPicData);
 
         var calls = new List<string>();
-        Part003::COMMON_STRUCT.RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {Convert.ToHexString(CopyOut(data, len))}");
-        Part003::COMMON_STRUCT.RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {Convert.ToHexString(CopyOut(data, len))} {flag} {user}");
+        Part003::COMMON_STRUCT.RECVDATA_NOTIFY recv = (id, data, len) => calls.Add($"recv {id} {Hex(data, len)}");
+        Part003::COMMON_STRUCT.RECVDATA_NOTIFY_EX recvEx = (id, data, len, flag, user) => calls.Add($"recvex {id} {Hex(data, len)} {flag} {user}");
         fixed (byte* text = "x\0z"u8)
         {
             ((delegate* unmanaged<uint, byte*, int, void>)Marshal.GetFunctionPointerForDelegate(recv))(3000000000, text, 3);
